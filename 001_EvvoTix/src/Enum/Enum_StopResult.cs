@@ -1,0 +1,8 @@
+namespace EvvoTix.Enum
+{
+    public enum Enum_StopResult
+    {
+        MeasurementStopped,
+        NotMeasuring
+    }
+}

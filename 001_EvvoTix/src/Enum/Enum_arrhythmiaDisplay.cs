@@ -1,0 +1,8 @@
+namespace EvvoTix.Enum
+{
+    public enum Enum_arrhythmiaDisplay
+    {
+        AFib = 0,
+        IHB = 1
+    }
+}
