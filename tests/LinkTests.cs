@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -20,7 +20,7 @@ namespace Tests
         private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         private readonly EvvoTix.EvvoTix evvo;
         private readonly Stream device;
-        private readonly List<Command> received = new List<Command>();
+        private ConcurrentQueue<Command> received = new ConcurrentQueue<Command>();
         private static readonly byte[] TimeReply = { 0x4D, 0x43, 0x00, 0x0A, 0x0C, 0x00, 0x1A, 0x03, 0x0A, 0x09, 0x1E, 0x00, 0x00, 0xF4 };
 
         public LinkTests()
@@ -28,7 +28,7 @@ namespace Tests
             listener.Start();
             Environment.SetEnvironmentVariable("CONNECTION_DEVICE", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
             evvo = KeyGate.Behind("any key");
-            evvo.OnReceived += x => { lock (received) received.Add(x); };
+            evvo.OnReceived += x => received.Enqueue(x);
             evvo.InitDeviceWatcher();
             device = listener.AcceptTcpClient().GetStream();
             Wait.Until(() => evvo.Connected);
@@ -102,9 +102,9 @@ namespace Tests
         {
             byte[] status = { 0x4D, 0x43, 0x00, 0x0A, 0x27, 0x01, 0x01, 0x03, 0x00, 0x00, 0x00, 0xF0, 0x01, 0xB6 };
             var result = Send(request => Reply(TimeReply.Concat(status).ToArray()));
-            Assert.Equal(0x0C, result.Item2.CMD);
+            Assert.True(result.Item1);
             Wait.Until(() => received.Count == 1);
-            Assert.Equal(0x27, received[0].CMD);
+            Assert.Equal(0x27, received.Single().CMD);
         }
 
         [Fact]

@@ -63,6 +63,11 @@ namespace Device
                         TcpClient client = current.AcceptTcpClient();
                         lock (clients)
                         {
+                            if (listener != current)
+                            {
+                                client.Close();
+                                return;
+                            }
                             clients.Add(client);
                         }
                         new Thread(() => Serve(client)) { IsBackground = true }.Start();
@@ -70,6 +75,7 @@ namespace Device
                 }
                 catch (SocketException) { }
                 catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
             }) { IsBackground = true }.Start();
         }
 
@@ -78,9 +84,10 @@ namespace Device
         /// </summary>
         public void Stop()
         {
-            listener.Stop();
             lock (clients)
             {
+                listener.Stop();
+                listener = null;
                 clients.ForEach(x => x.Close());
                 clients.Clear();
             }
@@ -308,17 +315,15 @@ namespace Device
         }
 
         /// <summary>
-        /// One 45-byte record: right side, left side (15 bytes each), measurement number, pulse,
+        /// One 45-byte record: right side, left side (15 bytes each; only one for a single-arm mode), measurement number, pulse,
         /// ABI, PTT, PWV, height, packed time, ABI error, one reserved byte.
         /// </summary>
         private static byte[] Record(byte mode, int n, DateTime time, byte height)
         {
             bool abi = IsABI(mode);
-            bool right = mode != 1 && mode != 5 && mode != 6;
-            bool left = mode != 0 && mode != 3 && mode != 4;
             int year = time.Year - 2000;
-            return Side(right, n, abi)
-                .Concat(Side(left, n + 2, abi))
+            return Side(mode != 1, n, abi)
+                .Concat(Side(mode != 0, n + 2, abi))
                 .Concat(new byte[] { (byte)n, (byte)(70 + n) })
                 .Concat(Word(abi ? 105 + n : 0)).Concat(Word(abi ? 120 + n : 0)).Concat(Word(abi ? 1400 + n : 0))
                 .Concat(new byte[] { height, (byte)((year >> 4) & 0x3), (byte)(((year & 0xF) << 4) | time.Month), (byte)((time.Day << 3) | (time.Hour >> 2)), (byte)(((time.Hour & 0x3) << 6) | time.Minute), 0, 0 })
