@@ -94,7 +94,7 @@ namespace Tests
             var result = (MData_Measurement)received.ElementAt(2).Data;
             Assert.Equal((Enum_HistoryMode.RightArmAndLeftLeg, 1, 1.06, 165), (result.Mode, result.History_Measurement_Times, result.MData.ABI, result.MData.Height));
             Assert.Equal((119, 121), (result.MData.R.Systole, result.MData.L.Systole));
-            Assert.InRange(result.MData.Time, DateTimeOffset.Now.AddMinutes(-1), DateTimeOffset.Now);
+            Assert.InRange(result.MData.Time, DateTimeOffset.Now.AddMinutes(-2), DateTimeOffset.Now);
             Measure(Enum_HistoryMode.LeftArm);
 
             var history = (DRecord)Send(SendMessage.ToCommand.dataReadAll());

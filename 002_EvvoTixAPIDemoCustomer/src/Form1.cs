@@ -224,7 +224,7 @@ namespace EvvoTix_API_Demo_Customer
                         // Data[0] and L from Data[1].
                         form_Chart.chart1.Series.Clear();
                         form_Chart.chart2.Series.Clear();
-                        if (_WaveData.WaveType == Enum_WaveType.CBP)
+                        if (_WaveData.WaveType == Enum_WaveType.SingleCBP)
                         {
                             form_Chart.chart1.Series.Add("CBP");
                             form_Chart.chart1.Series[0].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;

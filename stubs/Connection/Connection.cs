@@ -236,6 +236,12 @@ namespace Connection
                 link = null;
                 Connected = false;
             }
+            try
+            {
+                // On Mono, closing a socket that another thread reads from may wait for that read.
+                client.Client.Shutdown(SocketShutdown.Both);
+            }
+            catch (SocketException) { }
             client.Close();
             ConnectionKeep?.Stop();
             OnDisConnected?.Invoke();

@@ -54,28 +54,26 @@ namespace Device
             listener.Start();
             endPoint = (IPEndPoint)listener.LocalEndpoint;
             TcpListener current = listener;
+            // No thread waits in accept: on Mono, Stop may not end a listener that a thread waits on.
             new Thread(() =>
             {
-                try
+                while (true)
                 {
-                    while (true)
+                    lock (clients)
                     {
-                        TcpClient client = current.AcceptTcpClient();
-                        lock (clients)
+                        if (listener != current)
                         {
-                            if (listener != current)
-                            {
-                                client.Close();
-                                return;
-                            }
-                            clients.Add(client);
+                            return;
                         }
-                        new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                        if (current.Pending())
+                        {
+                            TcpClient client = current.AcceptTcpClient();
+                            clients.Add(client);
+                            new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                        }
                     }
+                    Thread.Sleep(20);
                 }
-                catch (SocketException) { }
-                catch (ObjectDisposedException) { }
-                catch (InvalidOperationException) { }
             }) { IsBackground = true }.Start();
         }
 
@@ -86,9 +84,9 @@ namespace Device
         {
             lock (clients)
             {
-                listener.Stop();
+                listener?.Stop();
                 listener = null;
-                clients.ForEach(x => x.Close());
+                clients.ForEach(Close);
                 clients.Clear();
             }
             lock (stateLock)
@@ -96,6 +94,21 @@ namespace Device
                 measurement?.Cancel();
                 measurement = null;
             }
+        }
+
+        /// <summary>
+        /// Shuts the link down first: on Mono, closing a socket that another thread reads from may
+        /// wait for that read.
+        /// </summary>
+        private static void Close(TcpClient client)
+        {
+            try
+            {
+                client.Client?.Shutdown(SocketShutdown.Both);
+            }
+            catch (SocketException) { }
+            catch (ObjectDisposedException) { }
+            client.Close();
         }
 
         private void Serve(TcpClient client)
@@ -261,7 +274,7 @@ namespace Device
 
         /// <summary>
         /// AutoMeasureNumber measurements, each a status, a result and at once a status after it,
-        /// half a second apart; then Completed.
+        /// half a second apart from the echo on; then Completed.
         /// </summary>
         private void Measure(TcpClient client, byte mode, CancellationTokenSource run)
         {
@@ -277,6 +290,10 @@ namespace Device
             {
                 for (int n = 1; n <= total; n++)
                 {
+                    if (run.Token.WaitHandle.WaitOne(500))
+                    {
+                        return;
+                    }
                     Write(client, Packet(0x27, new byte[] { Measuring, (byte)n, (byte)total }.Concat(Word(0)).Concat(Word(totalTime))));
                     if (run.Token.WaitHandle.WaitOne(500))
                     {
@@ -295,10 +312,10 @@ namespace Device
                     }
                     Write(client, result);
                     Write(client, Packet(0x27, new byte[] { Resting, (byte)n, (byte)total }.Concat(Word(n < total ? interval : 0)).Concat(Word(totalTime))));
-                    if (run.Token.WaitHandle.WaitOne(500))
-                    {
-                        return;
-                    }
+                }
+                if (run.Token.WaitHandle.WaitOne(500))
+                {
+                    return;
                 }
                 Write(client, Packet(0x27, new byte[] { Completed, (byte)total, (byte)total }.Concat(Word(0)).Concat(Word(totalTime))));
             }
