@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -78,7 +79,7 @@ namespace Tests
     public class DeviceRun : IDisposable
     {
         public readonly BloodPressureMonitor Device = new BloodPressureMonitor(new IPEndPoint(IPAddress.Loopback, 0));
-        private readonly System.Collections.Generic.List<EvvoTix.EvvoTix> connected = new System.Collections.Generic.List<EvvoTix.EvvoTix>();
+        private readonly List<EvvoTix.EvvoTix> connected = new List<EvvoTix.EvvoTix>();
         public string Address => "127.0.0.1:" + Device.Port;
 
         public DeviceRun()

@@ -332,8 +332,9 @@ namespace Device
         }
 
         /// <summary>
-        /// One 45-byte record: right side, left side (15 bytes each; only one for a single-arm mode), measurement number, pulse,
-        /// ABI, PTT, PWV, height, packed time, ABI error, one reserved byte.
+        /// One 45-byte record: right side, left side (15 bytes each; only one for a single-arm
+        /// mode), measurement number, pulse, ABI, PTT, PWV, height, packed time, ABI error, one
+        /// reserved byte.
         /// </summary>
         private static byte[] Record(byte mode, int n, DateTime time, byte height)
         {
