@@ -93,13 +93,22 @@ namespace Tests
             Assert.Equal(new[] { Enum_Status.Measuring, Enum_Status.Resting, Enum_Status.Completed }, received.Select(x => x.Data).OfType<Remote_Measurement_Status>().Select(x => x.Status).ToArray());
             var result = (MData_Measurement)received.ElementAt(2).Data;
             Assert.Equal((Enum_HistoryMode.RightArmAndLeftLeg, 1, 1.06, 165), (result.Mode, result.History_Measurement_Times, result.MData.ABI, result.MData.Height));
-            Assert.Equal((119, 121), (result.MData.R.Systole, result.MData.L.Systole));
+            Assert.Equal((119, 121, false, false, false), (result.MData.R.Systole, result.MData.L.Systole, result.MData.InfoStatus.LowBattery, result.MData.R.LowBattery, result.MData.L.LowBattery));
             Assert.InRange(result.MData.Time, DateTimeOffset.Now.AddMinutes(-2), DateTimeOffset.Now);
             Measure(Enum_HistoryMode.LeftArm);
 
             var history = (DRecord)Send(SendMessage.ToCommand.dataReadAll());
             Assert.Equal((Enum_HistoryMode.LeftArm, 2), (history.HistoryMode, history.MDatas.Count));
             Assert.Null(history.MDatas[1].R);
+            Assert.Equal((false, false, false), (history.MDatas[0].InfoStatus.LowBattery, history.MDatas[0].R.LowBattery, history.MDatas[1].L.LowBattery));
+            // One record of 2025-03-10 09:30 whose byte 39 also sets bit 7, the low battery flag.
+            var lowBattery = new byte[57];
+            lowBattery[7] = 1;
+            lowBattery[13] = 120;
+            lowBattery[28] = 121;
+            new byte[] { 0x81, 0x93, 0x52, 0x5E }.CopyTo(lowBattery, 12 + 39);
+            var record = ((DRecord)ReceiveMessage.Resolve(lowBattery).Data).MDatas.Single();
+            Assert.Equal((true, true, true, new DateTime(2025, 3, 10, 9, 30, 0)), (record.InfoStatus.LowBattery, record.R.LowBattery, record.L.LowBattery, record.Time.DateTime));
             Assert.Equal(new[] { 1 }, history.GetABIWaveIndex());
             Assert.Equal(new[] { 2 }, history.GetCBPWaveIndex());
 

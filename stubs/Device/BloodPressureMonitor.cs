@@ -334,7 +334,7 @@ namespace Device
         /// <summary>
         /// One 45-byte record: right side, left side (15 bytes each; only one for a single-arm
         /// mode), measurement number, pulse, ABI, PTT, PWV, height, packed time, ABI error, one
-        /// reserved byte.
+        /// reserved byte. Byte 39 holds only the year's bits 4-5: the battery is never low.
         /// </summary>
         private static byte[] Record(byte mode, int n, DateTime time, byte height)
         {
