@@ -39,7 +39,6 @@ namespace Connection
         private readonly AutoResetEvent resolveEvent = new AutoResetEvent(false);
         private readonly object sendLock = new object();
         private readonly object linkLock = new object();
-        private readonly string key;
         private readonly bool keepConnection;
         private TcpClient link;
         private volatile bool watching;
@@ -47,20 +46,17 @@ namespace Connection
 
         protected Connection(string key)
         {
-            this.key = key;
             CheckKey(key);
         }
 
         protected Connection(string key, ConnectedDevice hidDevice)
         {
-            this.key = key;
             CheckKey(key);
             Open(hidDevice.DevicePath, 0);
         }
 
         protected Connection(string key, bool KeepConnection)
         {
-            this.key = key;
             keepConnection = KeepConnection;
             CheckKey(key);
         }
