@@ -47,6 +47,22 @@ namespace Tests
             var info = (UserInfo)Send(SendMessage.ToCommand.userInfoRead());
             Assert.Equal(("V1.0.3", "103", new DateTimeOffset(new DateTime(2024, 5, 20)), 250), (info.ProtocolID, info.FMVersion, info.FMDate, info.MaxMemory));
             Assert.Equal((true, true, true, true, 4.5f), (info.PWV, info.ABI, info.CBP, info.Afib, info.BatteryVoltage));
+            // A reply with no firmware date (month 0), decoded west of UTC.
+            var noDate = new byte[50];
+            noDate[4] = 0x05;
+            noDate[45] = 10;
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "America/New_York");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                Assert.Equal(DateTimeOffset.MinValue, ((UserInfo)ReceiveMessage.Resolve(noDate).Data).FMDate);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
             var setting = (Setting_BPM)Send(SendMessage.ToCommand.settingRead_BPM());
             Assert.Equal((170, Enum_HI_infPressure.Auto, 60, 60, 3), (setting.Height, setting.HI_infPressure, setting.RestTime, setting.IntervalTime, setting.AutoMeasureNumber));
             var device = (DeviceID_and_Info)Send(SendMessage.ToCommand.deviceIDRead());

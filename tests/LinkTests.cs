@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using Connection;
 using Connection.Class;
@@ -101,10 +102,30 @@ namespace Tests
         public void TwoPacketsInAReportReleaseTheSenderAndReachOnReceived()
         {
             byte[] status = { 0x4D, 0x43, 0x00, 0x0A, 0x27, 0x01, 0x01, 0x03, 0x00, 0x00, 0x00, 0xF0, 0x01, 0xB6 };
-            var result = Send(request => Reply(TimeReply.Concat(status).ToArray()));
+            var result = Send(request => Reply(new byte[] { 0x4D, 0x43, 0x00, 0x04, 0x0C, 0x91, 0x01, 0x31 }.Concat(status).ToArray()));
             Assert.True(result.Item1);
-            Wait.Until(() => received.Count == 1);
-            Assert.Equal(0x27, received.Single().CMD);
+            Wait.Until(() => received.Count == 2);
+            Assert.Equal(new[] { 0x91, 0x27 }, received.Select(x => (int)x.CMD));
+        }
+
+        [Fact]
+        public void ReplySplitAcrossReportsWhileAHeldStopReplyIsDeliveredIsKept()
+        {
+            var delivered = new ManualResetEventSlim();
+            evvo.OnReceived += x =>
+            {
+                if (x.CMD == 0x26)
+                {
+                    Reply(TimeReply.Take(5).ToArray());
+                    Thread.Sleep(500);
+                    delivered.Set();
+                }
+            };
+            Reply(new byte[] { 0x4D, 0x43, 0x00, 0x04, 0x26, 0x00, 0x00, 0xBA });
+            Assert.True(delivered.Wait(5000));
+            Reply(TimeReply.Skip(5).ToArray());
+            Wait.Until(() => received.Count == 2);
+            Assert.Equal(new DateTime(2026, 3, 10, 9, 30, 0), received.Last().Data);
         }
 
         [Fact]

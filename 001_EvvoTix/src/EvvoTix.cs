@@ -179,9 +179,10 @@ namespace EvvoTix
         }
 
         /// <summary>
-        /// Pending state is taken and cleared under the lock, and handlers run outside it. The main
-        /// packet is delivered first. The held status packet follows only if no side code contains
-        /// "5". The event is set last, so the waiting sender is released after both.
+        /// Pending state and the receive buffer are taken and cleared under the lock that Resolve
+        /// also holds, and handlers run outside it. The main packet is delivered first. The held
+        /// status packet follows only if no side code contains "5". The event is set last, so the
+        /// waiting sender is released after both.
         /// </summary>
         private void OnDebounceElapsed(object sender, ElapsedEventArgs e)
         {
@@ -197,14 +198,14 @@ namespace EvvoTix
                 _pendingStatusPacket = null;
                 _pendingResolveEvent = null;
                 _tailBuffer.Clear();
+                if (packetBytes == null) { return; }
+                messageReceiced.Clear();
+                messageLength = 0;
             }
-            if (packetBytes == null) { return; }
             command = ReceiveMessage.Resolve(packetBytes);
             bool empty = IsEmptyBattery(command);
 
             CallOnReceived(command);
-            messageReceiced.Clear();
-            messageLength = 0;
 
             if (statusBytes != null && !empty)
             {
@@ -217,148 +218,152 @@ namespace EvvoTix
 
         protected override void Resolve(byte[] EffectiveByte, AutoResetEvent ResolveEvent)
         {
-            CallOnReceivedRaw(EffectiveByte);
-            // At the start of a packet, bytes before the first 0x4D 0x43 are dropped. A 0x4D as
-            // the last byte stops the search and leaves the frame unchanged.
-            if (messageLength == 0 && messageReceiced.Count == 0)
+            lock (_debounceLock)
             {
-                int startIndex = 0;
-                while ((startIndex != -1))
+                CallOnReceivedRaw(EffectiveByte);
+                // At the start of a packet, bytes before the first 0x4D 0x43 are dropped. A 0x4D as
+                // the last byte stops the search and leaves the frame unchanged.
+                if (messageLength == 0 && messageReceiced.Count == 0)
                 {
-                    startIndex = Array.IndexOf(EffectiveByte, Header, startIndex);
-                    if ((startIndex != -1))
+                    int startIndex = 0;
+                    while ((startIndex != -1))
                     {
-                        if ((EffectiveByte.Length >= (startIndex + 2)))
+                        startIndex = Array.IndexOf(EffectiveByte, Header, startIndex);
+                        if ((startIndex != -1))
                         {
-                            if ((EffectiveByte[startIndex + 1] == Device))
+                            if ((EffectiveByte.Length >= (startIndex + 2)))
                             {
-                                break;
+                                if ((EffectiveByte[startIndex + 1] == Device))
+                                {
+                                    break;
+                                }
+                                startIndex += 1;
                             }
-                            startIndex += 1;
+                            else
+                            {
+                                startIndex = -1;
+                            }
                         }
-                        else
-                        {
-                            startIndex = -1;
-                        }
+                    }
+
+                    if ((startIndex > 0))
+                    {
+                        byte[] NewBytes = new byte[(EffectiveByte.Length - startIndex)];
+                        Array.Copy(EffectiveByte, startIndex, NewBytes, 0, EffectiveByte.Length - startIndex);
+                        EffectiveByte = NewBytes;
                     }
                 }
 
-                if ((startIndex > 0))
+                // A 0x4D followed by anything but 0x43 is discarded. A lone 0x4D is kept to be
+                // completed by the next frame.
+                if (messageLength == 0 && EffectiveByte[0] == Header)
                 {
-                    byte[] NewBytes = new byte[(EffectiveByte.Length - startIndex)];
-                    Array.Copy(EffectiveByte, startIndex, NewBytes, 0, EffectiveByte.Length - startIndex);
-                    EffectiveByte = NewBytes;
-                }
-            }
-
-            // A 0x4D followed by anything but 0x43 is discarded. A lone 0x4D is kept to be
-            // completed by the next frame.
-            if (messageLength == 0 && EffectiveByte[0] == Header)
-            {
-                if ((EffectiveByte.Length > 1))
-                {
-                    if ((EffectiveByte[1] == Device))
+                    if ((EffectiveByte.Length > 1))
+                    {
+                        if ((EffectiveByte[1] == Device))
+                        {
+                            messageReceiced.AddRange(EffectiveByte);
+                        }
+                    }
+                    else
                     {
                         messageReceiced.AddRange(EffectiveByte);
                     }
+                }
+                else if (_pendingPacketBytes != null)
+                {
+                    CollectTailPacket(EffectiveByte);
                 }
                 else
                 {
                     messageReceiced.AddRange(EffectiveByte);
                 }
-            }
-            else if (_resolveDebounceTimer != null && _resolveDebounceTimer.Enabled)
-            {
-                CollectTailPacket(EffectiveByte);
-            }
-            else
-            {
-                messageReceiced.AddRange(EffectiveByte);
-            }
 
-            if (messageLength == 0 && messageReceiced.Count >= 4 && messageReceiced.Count >= 2 && messageReceiced[0] == Header && messageReceiced[1] == Device)
-            {
-                messageLength = messageReceiced[2] * 256 + messageReceiced[3];
-            }
-
-            if (messageLength != 0)
-            {
-                if (messageReceiced.Count == (messageLength + 4) && PrivateFunction.ChecksumOK(messageReceiced))
+                if (messageLength == 0 && messageReceiced.Count >= 4 && messageReceiced.Count >= 2 && messageReceiced[0] == Header && messageReceiced[1] == Device)
                 {
-                    byte[] packetBytes = messageReceiced.ToArray();
-                    // A 0x25 reply with byte 6 equal to 0 turns on holding of 0x28 results, and
-                    // any other value turns it off. The flag persists until the next 0x25.
-                    if (packetBytes[4] == 0x25)
-                    {
-                        if (packetBytes[6] == 0)
-                        {
-                            _isNeedPending = true;
-                        }
-                        else
-                        {
-                            _isNeedPending = false;
-                        }
-                    }
-                    // Held packets are delivered by OnDebounceElapsed, which also clears the
-                    // buffer. Returning early keeps the buffer and length in place until then.
-                    if (packetBytes[4] == 0x28 && _isNeedPending)
-                    {
-                        byte[] packetBytesCopy = messageReceiced.ToArray();
-                        ScheduleDebounce(packetBytesCopy, ResolveEvent, 300);
-                        return;
-                    }
-
-                    if (packetBytes[4] == 0x26 && !IsNACK(packetBytes))
-                    {
-                        byte[] packetBytesCopy = messageReceiced.ToArray();
-                        ScheduleDebounce(packetBytesCopy, ResolveEvent, 300);
-                        return;
-                    }
-
-                    command = ReceiveMessage.Resolve(messageReceiced.ToArray());
-                    CallOnReceived(command);
-                    messageReceiced.Clear();
-                    messageLength = 0;
-                    // A 0x27 packet does not release the waiting sender.
-                    if (packetBytes[4] != 0x27)
-                    {
-                        ResolveEvent.Set();
-                    }
+                    messageLength = messageReceiced[2] * 256 + messageReceiced[3];
                 }
-                else if ((messageReceiced.Count > (messageLength + 4)))
-                {
-                    // The first count + 4 bytes form the packet. The surplus gets a {0x00, length}
-                    // prefix, which matches the frame layout GetEffectiveByte reads, and is fed
-                    // back as a new frame.
-                    byte[] NewData = new byte[(messageLength + 4)];
-                    List<byte> NewBytes = new List<byte>();
-                    Array.Copy(messageReceiced.ToArray(), NewData, messageLength + 4);
-                    byte[] Remaind = new byte[messageReceiced.Count - (messageLength + 4)];
-                    messageReceiced.CopyTo(messageLength + 4, Remaind, 0, Remaind.Length);
-                    NewBytes.AddRange(new byte[] { 0x00, (byte)Remaind.Length });
-                    NewBytes.AddRange(Remaind);
 
-                    if (PrivateFunction.ChecksumOK(new List<byte>(NewData)))
+                if (messageLength != 0)
+                {
+                    if (messageReceiced.Count == (messageLength + 4) && PrivateFunction.ChecksumOK(messageReceiced))
                     {
-                        // A valid leading packet releases the waiter only when no debounce is
-                        // pending.
-                        if (!(_resolveDebounceTimer != null && _resolveDebounceTimer.Enabled))
+                        byte[] packetBytes = messageReceiced.ToArray();
+                        // A 0x25 reply with byte 6 equal to 0 turns on holding of 0x28 results, and
+                        // any other value turns it off. The flag persists until the next 0x25.
+                        if (packetBytes[4] == 0x25)
                         {
-                            command = ReceiveMessage.Resolve(messageReceiced.ToArray());
-                            messageReceiced.Clear();
-                            messageLength = 0;
+                            if (packetBytes[6] == 0)
+                            {
+                                _isNeedPending = true;
+                            }
+                            else
+                            {
+                                _isNeedPending = false;
+                            }
+                        }
+                        // Held packets are delivered by OnDebounceElapsed, which also clears the
+                        // buffer. Returning early keeps the buffer and length in place until then.
+                        if (packetBytes[4] == 0x28 && _isNeedPending)
+                        {
+                            byte[] packetBytesCopy = messageReceiced.ToArray();
+                            ScheduleDebounce(packetBytesCopy, ResolveEvent, 300);
+                            return;
+                        }
+
+                        if (packetBytes[4] == 0x26 && !IsNACK(packetBytes))
+                        {
+                            byte[] packetBytesCopy = messageReceiced.ToArray();
+                            ScheduleDebounce(packetBytesCopy, ResolveEvent, 300);
+                            return;
+                        }
+
+                        command = ReceiveMessage.Resolve(messageReceiced.ToArray());
+                        CallOnReceived(command);
+                        messageReceiced.Clear();
+                        messageLength = 0;
+                        // A 0x27 packet does not release the waiting sender.
+                        if (packetBytes[4] != 0x27)
+                        {
                             ResolveEvent.Set();
                         }
                     }
-                    messageReceiced.Clear();
-                    messageLength = 0;
-
-                    // The surplus is fed back only if it contains a 0x4D byte. Otherwise it is
-                    // discarded.
-                    if ((NewBytes.IndexOf(Header) != -1))
+                    else if ((messageReceiced.Count > (messageLength + 4)))
                     {
+                        // The first count + 4 bytes form the packet. The surplus gets a {0x00, length}
+                        // prefix, which matches the frame layout GetEffectiveByte reads, and is fed
+                        // back as a new frame.
+                        byte[] NewData = new byte[(messageLength + 4)];
+                        List<byte> NewBytes = new List<byte>();
+                        Array.Copy(messageReceiced.ToArray(), NewData, messageLength + 4);
+                        byte[] Remaind = new byte[messageReceiced.Count - (messageLength + 4)];
+                        messageReceiced.CopyTo(messageLength + 4, Remaind, 0, Remaind.Length);
+                        NewBytes.AddRange(new byte[] { 0x00, (byte)Remaind.Length });
+                        NewBytes.AddRange(Remaind);
+
+                        if (PrivateFunction.ChecksumOK(new List<byte>(NewData)))
+                        {
+                            // A valid leading packet releases the waiter only when no debounce is
+                            // pending.
+                            if (_pendingPacketBytes == null)
+                            {
+                                command = ReceiveMessage.Resolve(NewData);
+                                CallOnReceived(command);
+                                messageReceiced.Clear();
+                                messageLength = 0;
+                                ResolveEvent.Set();
+                            }
+                        }
                         messageReceiced.Clear();
-                        ReceivedMessage(NewBytes.ToArray());
+                        messageLength = 0;
+
+                        // The surplus is fed back only if it contains a 0x4D byte. Otherwise it is
+                        // discarded.
+                        if ((NewBytes.IndexOf(Header) != -1))
+                        {
+                            messageReceiced.Clear();
+                            ReceivedMessage(NewBytes.ToArray());
+                        }
                     }
                 }
             }

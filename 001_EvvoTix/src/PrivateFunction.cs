@@ -49,7 +49,7 @@ namespace EvvoTix
         /// <returns></returns>
         internal static string ByteToHexString(byte[] p, string Delimiter)
         {
-            StringBuilder sb = new StringBuilder(p.Length * 3);
+            StringBuilder sb = new StringBuilder((p?.Length ?? 0) * 3);
             if (p != null)
             {
                 for (int i = 0; i < p.Length; i++)

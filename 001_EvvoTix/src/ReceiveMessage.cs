@@ -220,7 +220,7 @@ namespace EvvoTix
                         // month means no date is stored.
                         if (message[5 + 30 + 3 + 1] == 0)
                         {
-                            info.FMDate = new DateTimeOffset(new DateTime(TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks));
+                            info.FMDate = DateTimeOffset.MinValue;
                         }
                         else
                         {
