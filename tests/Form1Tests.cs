@@ -202,6 +202,8 @@ namespace Tests
             Assert.Equal("Choose an ID", Send(1));
             Set("textBox_Height", "");
             Assert.Equal("Please fill Setting_BPM column", Send(6));
+            Set("textBox_Height", "abc");
+            Assert.Equal("Please fill Setting_BPM column", Send(6));
             Set("textBox_Height", "300");
             Assert.Equal("Height must be between 0 and 255", Send(6));
             run.Device.Stop();

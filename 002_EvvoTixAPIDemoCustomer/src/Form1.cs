@@ -88,13 +88,13 @@ namespace EvvoTix_API_Demo_Customer
                         sb.Append(richTextBox1.Text);
                         break;
                     case Enum_Command.RemoteStatus:
-                        richTextBox1.AppendText(Environment.NewLine);
-                        richTextBox1.AppendText("call back RemoteStatus");
+                        sb.Append(Environment.NewLine);
+                        sb.Append("call back RemoteStatus");
                         GlobalFunction.PrintAllProperties(command, ref sb, null, 0, true);
                         break;
                     case Enum_Command.MeasurementResults:
-                        richTextBox1.AppendText(Environment.NewLine);
-                        richTextBox1.AppendText("call back MeasurementResults");
+                        sb.Append(Environment.NewLine);
+                        sb.Append("call back MeasurementResults");
                         GlobalFunction.PrintAllProperties(command, ref sb, null, 0, true);
                         break;
                     default:
@@ -330,9 +330,10 @@ namespace EvvoTix_API_Demo_Customer
                     }
                 case 6:
                     {
-                        // Only empty text is rejected here. The int.Parse calls for these three
-                        // boxes run outside the try block below, which wraps only the send.
-                        if (textBox_Height.Text == "" || textBox_IntervalTime.Text == "" || textBox_RestTime.Text == "")
+                        // Text that is empty or not a whole number is rejected here, because the
+                        // int.Parse calls for these three boxes run outside the try block below,
+                        // which wraps only the send.
+                        if (!int.TryParse(textBox_Height.Text, out _) || !int.TryParse(textBox_IntervalTime.Text, out _) || !int.TryParse(textBox_RestTime.Text, out _))
                         {
                             strbuilder.Append("Please fill Setting_BPM column");
                             break;
@@ -646,8 +647,8 @@ namespace EvvoTix_API_Demo_Customer
         {
             try
             {
-                // The constructor checks the key, and only the "Key Fail!" message is shown. Other
-                // exceptions are ignored, leaving the buttons in their prior state.
+                // The constructor checks the key. Its "Key Fail!" and any other error's message are
+                // shown, leaving the buttons in their prior state.
                 Office_Vascular = new EvvoTix.EvvoTix(textBox_key.Text);
                 Office_Vascular.OnConnected += Office_Vascular_OnConnected;
                 Office_Vascular.OnDisConnected += Office_Vascular_OnDisConnected;
@@ -665,6 +666,10 @@ namespace EvvoTix_API_Demo_Customer
                 if (error.Message == "Key Fail!")
                 {
                     MessageBox.Show("Key Fail!");
+                }
+                else
+                {
+                    MessageBox.Show(error.Message);
                 }
             }
         }
