@@ -23,6 +23,7 @@ namespace Tests
         private readonly Stream device;
         private ConcurrentQueue<Command> received = new ConcurrentQueue<Command>();
         private static readonly byte[] TimeReply = { 0x4D, 0x43, 0x00, 0x0A, 0x0C, 0x00, 0x1A, 0x03, 0x0A, 0x09, 0x1E, 0x00, 0x00, 0xF4 };
+        private static readonly byte[] Nack = { 0x4D, 0x43, 0x00, 0x04, 0x0C, 0x91, 0x01, 0x31 };
 
         public LinkTests()
         {
@@ -102,7 +103,7 @@ namespace Tests
         public void TwoPacketsInAReportReleaseTheSenderAndReachOnReceived()
         {
             byte[] status = { 0x4D, 0x43, 0x00, 0x0A, 0x27, 0x01, 0x01, 0x03, 0x00, 0x00, 0x00, 0xF0, 0x01, 0xB6 };
-            var result = Send(request => Reply(new byte[] { 0x4D, 0x43, 0x00, 0x04, 0x0C, 0x91, 0x01, 0x31 }.Concat(status).ToArray()));
+            var result = Send(request => Reply(Nack.Concat(status).ToArray()));
             Assert.True(result.Item1);
             Wait.Until(() => received.Count == 2);
             Assert.Equal(new[] { 0x91, 0x27 }, received.Select(x => (int)x.CMD));
@@ -145,7 +146,7 @@ namespace Tests
         [Fact]
         public void NackComesBackAsCommand91()
         {
-            var result = Send(request => Reply(new byte[] { 0x4D, 0x43, 0x00, 0x04, 0x0C, 0x91, 0x01, 0x31 }));
+            var result = Send(request => Reply(Nack));
             Assert.True(result.Item1);
             Assert.Equal(0x91, result.Item2.CMD);
         }
