@@ -121,7 +121,7 @@ namespace EvvoTix
         {
             lock (_debounceLock)
             {
-                if (_pendingPacketBytes == null || _pendingPacketBytes[4] != 0x28)
+                if (_pendingPacketBytes == null || _pendingPacketBytes[4] != (byte)Enum_Command.MeasurementResults)
                 {
                     return;
                 }
@@ -156,7 +156,7 @@ namespace EvvoTix
                     if (_tailBuffer.Count < dataLength + 4) { break; }
                     List<byte> tailPacket = _tailBuffer.GetRange(0, dataLength + 4);
                     _tailBuffer.RemoveRange(0, dataLength + 4);
-                    if (PrivateFunction.ChecksumOK(tailPacket) && tailPacket[4] == 0x27)
+                    if (PrivateFunction.ChecksumOK(tailPacket) && tailPacket[4] == (byte)Enum_Command.RemoteStatus)
                     {
                         _pendingStatusPacket = tailPacket.ToArray();
                     }
@@ -166,7 +166,7 @@ namespace EvvoTix
 
         private static bool IsNACK(byte[] packet)
         {
-            return packet.Length == 8 && packet[5] == 0x91;
+            return packet.Length == 8 && packet[5] == (byte)Enum_Command.NACK;
         }
 
         private static bool IsEmptyBattery(Command command)
@@ -226,14 +226,14 @@ namespace EvvoTix
                 if (messageLength == 0 && messageReceiced.Count == 0)
                 {
                     int startIndex = 0;
-                    while ((startIndex != -1))
+                    while (startIndex != -1)
                     {
                         startIndex = Array.IndexOf(EffectiveByte, Header, startIndex);
-                        if ((startIndex != -1))
+                        if (startIndex != -1)
                         {
-                            if ((EffectiveByte.Length >= (startIndex + 2)))
+                            if (EffectiveByte.Length >= startIndex + 2)
                             {
-                                if ((EffectiveByte[startIndex + 1] == Device))
+                                if (EffectiveByte[startIndex + 1] == Device)
                                 {
                                     break;
                                 }
@@ -246,9 +246,9 @@ namespace EvvoTix
                         }
                     }
 
-                    if ((startIndex > 0))
+                    if (startIndex > 0)
                     {
-                        byte[] NewBytes = new byte[(EffectiveByte.Length - startIndex)];
+                        byte[] NewBytes = new byte[EffectiveByte.Length - startIndex];
                         Array.Copy(EffectiveByte, startIndex, NewBytes, 0, EffectiveByte.Length - startIndex);
                         EffectiveByte = NewBytes;
                     }
@@ -258,9 +258,9 @@ namespace EvvoTix
                 // completed by the next frame.
                 if (messageLength == 0 && EffectiveByte[0] == Header)
                 {
-                    if ((EffectiveByte.Length > 1))
+                    if (EffectiveByte.Length > 1)
                     {
-                        if ((EffectiveByte[1] == Device))
+                        if (EffectiveByte[1] == Device)
                         {
                             messageReceiced.AddRange(EffectiveByte);
                         }
@@ -279,7 +279,7 @@ namespace EvvoTix
                     messageReceiced.AddRange(EffectiveByte);
                 }
 
-                if (messageLength == 0 && messageReceiced.Count >= 4 && messageReceiced.Count >= 2 && messageReceiced[0] == Header && messageReceiced[1] == Device)
+                if (messageLength == 0 && messageReceiced.Count >= 4 && messageReceiced[0] == Header && messageReceiced[1] == Device)
                 {
                     messageLength = messageReceiced[2] * 256 + messageReceiced[3];
                 }
@@ -291,7 +291,7 @@ namespace EvvoTix
                         byte[] packetBytes = messageReceiced.ToArray();
                         // A 0x25 reply with byte 6 equal to 0 turns on holding of 0x28 results, and
                         // any other value turns it off. The flag persists until the next 0x25.
-                        if (packetBytes[4] == 0x25)
+                        if (packetBytes[4] == (byte)Enum_Command.StartRemoteMeasurement)
                         {
                             if (packetBytes[6] == 0)
                             {
@@ -304,17 +304,15 @@ namespace EvvoTix
                         }
                         // Held packets are delivered by OnDebounceElapsed, which also clears the
                         // buffer. Returning early keeps the buffer and length in place until then.
-                        if (packetBytes[4] == 0x28 && _isNeedPending)
+                        if (packetBytes[4] == (byte)Enum_Command.MeasurementResults && _isNeedPending)
                         {
-                            byte[] packetBytesCopy = messageReceiced.ToArray();
-                            ScheduleDebounce(packetBytesCopy, ResolveEvent, 300);
+                            ScheduleDebounce(packetBytes, ResolveEvent, 300);
                             return;
                         }
 
-                        if (packetBytes[4] == 0x26 && !IsNACK(packetBytes))
+                        if (packetBytes[4] == (byte)Enum_Command.StopRemoteMeasurement && !IsNACK(packetBytes))
                         {
-                            byte[] packetBytesCopy = messageReceiced.ToArray();
-                            ScheduleDebounce(packetBytesCopy, ResolveEvent, 300);
+                            ScheduleDebounce(packetBytes, ResolveEvent, 300);
                             return;
                         }
 
@@ -323,23 +321,23 @@ namespace EvvoTix
                         messageReceiced.Clear();
                         messageLength = 0;
                         // A 0x27 packet does not release the waiting sender.
-                        if (packetBytes[4] != 0x27)
+                        if (packetBytes[4] != (byte)Enum_Command.RemoteStatus)
                         {
                             ResolveEvent.Set();
                         }
                     }
-                    else if ((messageReceiced.Count > (messageLength + 4)))
+                    else if (messageReceiced.Count > messageLength + 4)
                     {
                         // The first count + 4 bytes form the packet. The surplus gets a {0x00, length}
                         // prefix, which matches the frame layout GetEffectiveByte reads, and is fed
                         // back as a new frame.
-                        byte[] NewData = new byte[(messageLength + 4)];
+                        byte[] NewData = new byte[messageLength + 4];
                         List<byte> NewBytes = new List<byte>();
                         Array.Copy(messageReceiced.ToArray(), NewData, messageLength + 4);
-                        byte[] Remaind = new byte[messageReceiced.Count - (messageLength + 4)];
-                        messageReceiced.CopyTo(messageLength + 4, Remaind, 0, Remaind.Length);
-                        NewBytes.AddRange(new byte[] { 0x00, (byte)Remaind.Length });
-                        NewBytes.AddRange(Remaind);
+                        byte[] remainder = new byte[messageReceiced.Count - (messageLength + 4)];
+                        messageReceiced.CopyTo(messageLength + 4, remainder, 0, remainder.Length);
+                        NewBytes.AddRange(new byte[] { 0x00, (byte)remainder.Length });
+                        NewBytes.AddRange(remainder);
 
                         if (PrivateFunction.ChecksumOK(new List<byte>(NewData)))
                         {
@@ -359,7 +357,7 @@ namespace EvvoTix
 
                         // The surplus is fed back only if it contains a 0x4D byte. Otherwise it is
                         // discarded.
-                        if ((NewBytes.IndexOf(Header) != -1))
+                        if (NewBytes.IndexOf(Header) != -1)
                         {
                             messageReceiced.Clear();
                             ReceivedMessage(NewBytes.ToArray());

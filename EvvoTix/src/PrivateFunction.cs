@@ -15,13 +15,13 @@ namespace EvvoTix
         internal static byte[] GetChecksum(byte[] _byte)
         {
             int Sum = _byte.Sum(x => x);
-            return new byte[] { (byte)(Sum / 256), (byte)((Sum % 256)) };
+            return new byte[] { (byte)(Sum / 256), (byte)(Sum % 256) };
         }
 
         internal static byte[] GetChecksum(List<byte> _byte)
         {
             int Sum = _byte.Sum(x => x);
-            return new byte[] { (byte)(Sum / 256), (byte)((Sum % 256)) };
+            return new byte[] { (byte)(Sum / 256), (byte)(Sum % 256) };
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace EvvoTix
         /// </summary>
         internal static bool ChecksumOK(List<byte> byteList)
         {
-            int length = byteList.Count();
+            int length = byteList.Count;
             if (length < 2)
             {
                 return false;
@@ -54,7 +54,7 @@ namespace EvvoTix
             {
                 for (int i = 0; i < p.Length; i++)
                 {
-                    sb.Append(p[i].ToString("X2").PadLeft(2, '0'));
+                    sb.Append(p[i].ToString("X2"));
                     if (i != p.Length - 1) { sb.Append(Delimiter); }
                 }
             }

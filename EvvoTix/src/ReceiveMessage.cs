@@ -24,18 +24,18 @@ namespace EvvoTix
                 CMD = message[4]
             };
 
-            if (message[4] == 0x0F && message[5] == 0)
+            if (message[4] == (byte)Enum_Command.deviceSNRead && message[5] == 0)
             {
-                command.CMD = 0x0F;
+                command.CMD = (byte)Enum_Command.deviceSNRead;
             }
 
             // An 8-byte reply with 0x91 at byte 5 is a NACK and is reported as command 0x91. A
-            // 0x26 reply keeps its own code, and extracted stays available to the case that reads
+            // 0x26 reply keeps its own code, and isNack stays available to the case that reads
             // it.
-            bool extracted = (message[5] == 0x91 && message.Length == 8);
-            if (extracted && message[4] != 0x26)
+            bool isNack = (message[5] == (byte)Enum_Command.NACK && message.Length == 8);
+            if (isNack && message[4] != (byte)Enum_Command.StopRemoteMeasurement)
             {
-                command.CMD = 0x91;//NACK
+                command.CMD = (byte)Enum_Command.NACK;
             }
 
             int i = 0;
@@ -65,7 +65,7 @@ namespace EvvoTix
                             };
                             mData.MData_Enable_M_PWV = dRecord.HistoryBPMSetting.Enable_PWV;
 
-                            mData.InfoStatus = new InfoStatus(message[(i + 39)]);
+                            mData.InfoStatus = new InfoStatus(message[i + 39]);
                             // A side whose condition byte is 0xFE or whose systole is 0 has no
                             // reading and is set to null.
                             if (message[i] == 0xFE || message[i + 1] == 0)
@@ -112,7 +112,7 @@ namespace EvvoTix
                             mData.Hr = message[i + 31];
                             // ABI is sent in hundredths. For example, 0x00 0x6E (110) becomes
                             // 1.10.
-                            mData.ABI = (double)(message[i + 32] * 256 + message[i + 33]) / (double)100;
+                            mData.ABI = (double)(message[i + 32] * 256 + message[i + 33]) / 100;
                             mData.PTT = message[i + 34] * 256 + message[i + 35];
                             mData.PWV = message[i + 36] * 256 + message[i + 37];
                             mData.Height = message[i + 38];
@@ -171,7 +171,7 @@ namespace EvvoTix
                                     // Single CBP samples are big-endian 16-bit values.
                                     for (i = 7; i < waveEndIndex; i += 2)
                                     {
-                                        data.Data[0].Add((double)(message[i] * 256 + message[i + 1]));
+                                        data.Data[0].Add(message[i] * 256 + message[i + 1]);
                                     }
                                     break;
                                 case Enum_WaveType.ABI:
@@ -272,23 +272,23 @@ namespace EvvoTix
                             id.Append(Convert.ToString(message[i], 16).PadLeft(2, '0'));
                         }
                         device.ID = id.ToString().ToUpper();
-                        device.ConnectType = (Enum_ConnectType)message[(12 + 0)];
+                        device.ConnectType = (Enum_ConnectType)message[12];
                         // The count combines bytes 14-16 with weights 4096, 256 and 1. For
                         // example, 01 02 03 gives 4096 + 512 + 3 = 4611.
-                        device.R_Mea_times = ((message[(14 + 0)] * 4096) + (message[(15 + 0)] * 256) + message[(16 + 0)]);
+                        device.R_Mea_times = ((message[14] * 4096) + (message[15] * 256) + message[16]);
 
                         for (i = 0; i < 5; i++)
                         {
                             // Five counters sit 3 bytes apart from byte 18. The first two bytes of
                             // each are read big-endian.
-                            device.ErrorCountR[i] = (message[(18 + 0) + i * 3] * 256) + message[(19 + 0) + i * 3];
+                            device.ErrorCountR[i] = (message[18 + i * 3] * 256) + message[19 + i * 3];
                         }
 
-                        device.L_Mea_times = ((message[(33 + 0)] * 4096) + (message[(34 + 0)] * 256) + message[(35 + 0)]);
+                        device.L_Mea_times = ((message[33] * 4096) + (message[34] * 256) + message[35]);
 
                         for (i = 0; i < 5; i++)
                         {
-                            device.ErrorCountL[i] = (message[(37 + 0) + i * 3] * 256) + message[(38 + 0) + i * 3];
+                            device.ErrorCountL[i] = (message[37 + i * 3] * 256) + message[38 + i * 3];
                         }
                         command.Data = device;
                     }
@@ -298,7 +298,7 @@ namespace EvvoTix
                         DateTime time;
                         // 0x91 in byte 5 means the device returned no time. The result is then
                         // tick 0 in UTC.
-                        if ((message[5] == 0x91))
+                        if (message[5] == (byte)Enum_Command.NACK)
                         {
                             time = new DateTime(0, DateTimeKind.Utc);
                         }
@@ -329,7 +329,7 @@ namespace EvvoTix
                     break;
                 case Enum_Command.StopRemoteMeasurement:
                     // A NACK reply to stop means no measurement was running.
-                    command.Data = extracted ? Enum_StopResult.NotMeasuring : Enum_StopResult.MeasurementStopped;
+                    command.Data = isNack ? Enum_StopResult.NotMeasuring : Enum_StopResult.MeasurementStopped;
                     break;
                 case Enum_Command.RemoteStatus:
                     {
@@ -363,7 +363,7 @@ namespace EvvoTix
 #pragma warning restore IDE0017
                         mData.Index = ((i - 12) / 45);
 
-                        mData.InfoStatus = new InfoStatus(message[(i + 39)]);
+                        mData.InfoStatus = new InfoStatus(message[i + 39]);
                         if (message[i] == 0xFE || message[i + 1] == 0)
                         {
                             mData.R = null;
@@ -404,7 +404,7 @@ namespace EvvoTix
 
                         mData.CurrentMeasureNumber = message[i + 30];
                         mData.Hr = message[i + 31];
-                        mData.ABI = (double)(message[i + 32] * 256 + message[i + 33]) / (double)100;
+                        mData.ABI = (double)(message[i + 32] * 256 + message[i + 33]) / 100;
                         mData.PTT = message[i + 34] * 256 + message[i + 35];
                         mData.PWV = message[i + 36] * 256 + message[i + 37];
                         mData.Height = message[i + 38];
@@ -434,18 +434,18 @@ namespace EvvoTix
                 case Enum_Command.deviceSNRead:
                     {
                         string SN = string.Empty;
-                        int Length = 0, IntLength;
+                        int Length = 0, index;
                         // The serial number is ASCII from byte 6 up to the first NUL, at most 21
                         // bytes (6-26).
-                        for (IntLength = 6; IntLength <= 26; ++IntLength)
+                        for (index = 6; index <= 26; ++index)
                         {
-                            if (new byte[] { message[IntLength] }[0] == 0x00)
+                            if (message[index] == 0x00)
                             {
                                 break;
                             }
                             ++Length;
                         }
-                        SN = Encoding.ASCII.GetString(message.ToArray(), 6, Length);
+                        SN = Encoding.ASCII.GetString(message, 6, Length);
                         command.Data = SN;
                     }
                     break;
