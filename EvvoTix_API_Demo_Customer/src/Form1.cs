@@ -422,7 +422,6 @@ namespace EvvoTix_API_Demo_Customer
                         // an exception, so the device time is clamped to that date here. The text
                         // output below still prints the unclamped value.
                         dateTimePicker_Device_Time.Value = new DateTime(Math.Max(dt.Ticks, new DateTime(1753, 1, 1).Ticks));
-                        strbuilder.Append("");
                         if (dt.Ticks < new DateTime(1753, 1, 1).Ticks)
                         {
                             strbuilder.Append("Datetimepicker can't be set to before 1753/1/1 value,so show 1753/1/1" + Environment.NewLine);
