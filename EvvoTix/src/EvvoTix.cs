@@ -47,7 +47,7 @@ namespace EvvoTix
             return base.GetTimeout(Command, ref Result);
         }
 
-        public override Connection.Variable Variable { get; } = new Connection.Variable(BaudRate.BaudRate115200, 0x4D9, 46420u, new Connection.Variable.BLE_Information("Office Vascular", "65520", "65521", "65522", 20));
+        public override Connection.Variable Variable { get; } = new Connection.Variable(BaudRate.BaudRate115200, 0x4D9, 46420u, new Connection.Variable.BLE_Information(BLEName, "65520", "65521", "65522", 20));
         private readonly object _debounceLock = new object();
         private readonly List<byte> _tailBuffer = new List<byte>();
 
