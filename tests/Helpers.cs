@@ -89,13 +89,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// An EvvoTix behind the key check, connected by its device watcher.
+        /// An EvvoTix behind the key check, connected by its device watcher. Connected is set before
+        /// OnConnected is raised, so the wait is for the event: a test's own handler then never
+        /// sees this connection's event late.
         /// </summary>
         public EvvoTix.EvvoTix Connect()
         {
             var evvo = KeyGate.Behind("any key");
+            bool raised = false;
+            evvo.OnConnected += () => raised = true;
             evvo.InitDeviceWatcher();
-            Wait.Until(() => evvo.Connected);
+            Wait.Until(() => raised);
             connected.Add(evvo);
             return evvo;
         }
